@@ -1,4 +1,3 @@
-using DesktopCMS_Pro.Core;
 using ETS_BusinessModel;
 using System;
 using System.Collections.Generic;

@@ -23,7 +23,7 @@ namespace DesktopCMS_Pro
 {
     static class Program
     {
-        private const string apiLink = "https://licensing.example/api/Licence/";
+        private static string apiLink => mpp.Settings.Default.LicenceApiLink;
         private const string mediaType = "application/json";
 
         #region [Methods]

@@ -1,0 +1,6 @@
+namespace ShipMondo
+{
+    public class ShipmondoPrinter
+    {
+    }
+}

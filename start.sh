@@ -20,4 +20,4 @@ if [ -z "${DISPLAY:-}" ]; then
   export DISPLAY=:99
   sleep 2
 fi
-MONO_IOMAP=all mono $bin/DesktopCMS_Pro.exe
+mono $bin/DesktopCMS_Pro.exe

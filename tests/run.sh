@@ -13,7 +13,6 @@ if [ -z "${DISPLAY:-}" ]; then
   export DISPLAY=:98
   sleep 2
 fi
-export MONO_IOMAP=all
 dotnet build DesktopCMS_Pro.slnx -nologo -v q || exit 1
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net452/xunit.console.exe)
 rm -f TestResults.xml

@@ -74,7 +74,7 @@ namespace DesktopCMS_Pro.Forms
                 typeof(LocalApplicationSetting).GetProperty(name).SetValue(set, fields[name].Text);
             typeof(LocalApplicationSetting).GetProperty("Company").SetValue(set, new CompanyInfo { LicenseKey = fields["LicenseKey"].Text });
             Set = (LocalApplicationSetting)set;
-            Directory.CreateDirectory(@"lib\settings");
+            Directory.CreateDirectory(Path.Combine("lib", "settings"));
             File.WriteAllText(@"lib\settings\AppSettings.json", JsonConvert.SerializeObject(Set, Formatting.Indented));
             foreach (var name in UserValues)
                 mpp.Settings.Default[name] = fields[name].Text;

@@ -144,7 +144,8 @@ namespace DesktopCMS_Pro
             // exit sends the same string so the service can match it.
             var remotePayload = new StringContent(JsonConvert.SerializeObject(new PayLoad<string>(Environment.MachineName + "/" + Environment.UserName)), null, mediaType);
             remoteRequestMessage.Content = remotePayload;
-            var apiResponse = await remoteHttpClient.SendAsync(remoteRequestMessage);
+            // Not resumed on the UI thread: Main blocks that thread on Result once a form has run.
+            var apiResponse = await remoteHttpClient.SendAsync(remoteRequestMessage).ConfigureAwait(false);
             var result = await apiResponse.Content.ReadAsStringAsync();
             dynamic d = JsonConvert.DeserializeObject(result);
             // Success is decided only by the message text, compared case-insensitively; a response
@@ -162,7 +163,7 @@ namespace DesktopCMS_Pro
             var remoteRequestMessage = new HttpRequestMessage(HttpMethod.Delete, apiLink + GlobalClass.Company.LicenseKey);
             var remotePayload = new StringContent(JsonConvert.SerializeObject(new PayLoad<string>(Environment.MachineName + "/" + Environment.UserName)), null, mediaType);
             remoteRequestMessage.Content = remotePayload;
-            var apiResponse = await remoteHttpClient.SendAsync(remoteRequestMessage);
+            var apiResponse = await remoteHttpClient.SendAsync(remoteRequestMessage).ConfigureAwait(false);
             apiResponse.EnsureSuccessStatusCode();
             var result = await apiResponse.Content.ReadAsStringAsync();
             dynamic d = JsonConvert.DeserializeObject(result);

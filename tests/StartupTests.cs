@@ -116,12 +116,17 @@ namespace DesktopCMS_Pro.Tests
         public void LicenceIsRefusedThroughTheStandInAndExitSavesLayoutsAndFlushesTheLog()
         {
             Licence.Start();
-            var result = Program.CheckLicence().Result;
-            Assert.False(result.isSuccess);
-            Assert.Contains("refused", result.data);
+            Ui.Run(() =>
+            {
+                // On the UI thread, as Main waits for it after the first-run form.
+                var licence = Program.CheckLicence();
+                Assert.True(licence.Wait(10000));
+                Assert.False(licence.Result.isSuccess);
+                Assert.Contains("refused", licence.Result.data);
 
-            GlobalClass.TableLayouts = new Hashtable { ["PurchaseOrderForm"] = new List<DTableLayout>() };
-            Ui.Call(typeof(Program), "Application_ApplicationExit", null, null, EventArgs.Empty);
+                GlobalClass.TableLayouts = new Hashtable { ["PurchaseOrderForm"] = new List<DTableLayout>() };
+                Ui.Call(typeof(Program), "Application_ApplicationExit", null, null, EventArgs.Empty);
+            });
             Assert.Contains("PurchaseOrderForm", File.ReadAllText(Application.LocalUserAppDataPath + "\\Layouts.json"));
             Assert.Contains("[Information] Active Terminal Deleted:Licence refused", File.ReadAllText(LogFile()));
             GlobalClass.TableLayouts = new Hashtable();

@@ -198,8 +198,8 @@ namespace DesktopCMS_Pro.Tests
             listener.Start();
             int port = ((IPEndPoint)listener.LocalEndpoint).Port;
             listener.Stop();
-            service = Process.Start(new ProcessStartInfo("python3", Path.Combine(Db.Root, "stubs", "LicenceService", "licence_service.py") + " " + port) { UseShellExecute = false });
-            AppDomain.CurrentDomain.ProcessExit += (s, e) => service.Kill();
+            service = Process.Start(new ProcessStartInfo("python3", Path.Combine(Db.Root, "stubs", "LicenceService", "licence_service.py") + " " + port) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true });
+            AppDomain.CurrentDomain.DomainUnload += (s, e) => service.Kill();
             Properties.Settings.Default["LicenceApiLink"] = "http://127.0.0.1:" + port + "/api/Licence/";
             GlobalClass.Company = new CompanyInfo { LicenseKey = "TEST-KEY" };
             var watch = Stopwatch.StartNew();

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Runtime.ExceptionServices;
+using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using DesktopCMS_Pro.Forms;
@@ -41,28 +42,77 @@ namespace DesktopCMS_Pro.Tests
         {
             var form = new FirstRunForm { Set = AppUtil.AppSetting };
             form.Show();
-            foreach (var box in form.Controls.Find("tbServer", true)[0].Parent.Controls.OfType<DevExpress.XtraEditors.TextEdit>())
-                box.Text = box.Name == "tb" + empty ? "" : box.Name == "tbDashboardLocation" || box.Name == "tbOrderLocation" ? Path.GetTempPath() : box.Name.Substring(2) + "-value";
-            Ui.Find<Control>(form, "tbLanguage").Text = empty == "Language" ? "" : "en-US";
-            Ui.Find<Button>(form, "btSave").PerformClick();
+            Fill(form, empty);
             return form;
         }
 
-        [Fact]
-        public void FirstRunAsksForEverySettingAndSavesThem()
+        private static void Fill(FirstRunForm form, string empty = null)
         {
-            AppUtil.AppSetting = default(LocalApplicationSetting);
-            Assert.Equal((true, true), Check());
-            Ui.Run(() =>
+            var values = new Dictionary<string, string> { ["Server"] = "localhost", ["Database"] = "cms_test", ["Uid"] = "cms", ["Password"] = "cms", ["Language"] = "en-US", ["DashboardLocation"] = Environment.CurrentDirectory, ["OrderLocation"] = Environment.CurrentDirectory };
+            foreach (var box in form.Controls.Find("tbServer", true)[0].Parent.Controls.OfType<DevExpress.XtraEditors.TextEdit>())
             {
-                var form = FillFirstRun();
-                Assert.True(form.Finalized);
-                Assert.Equal("LicenseKey-value", form.Set.Company.LicenseKey);
+                var name = box.Name.Substring(2);
+                box.Text = name == empty ? "" : values.TryGetValue(name, out var value) ? value : name + "-value";
+            }
+            Ui.Find<Button>(form, "btSave").PerformClick();
+        }
+
+        /// <summary>Plays the user inside the program's domain: fills the first-run form, then keeps and closes the message box.</summary>
+        private static void PlayFirstRunUser()
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                var form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible);
+                if (form is FirstRunForm firstRun)
+                {
+                    mpp.Settings.Default["LicenceApiLink"] = AppDomain.CurrentDomain.GetData("licence");
+                    Fill(firstRun);
+                }
+                else if (form != null)
+                {
+                    AppDomain.CurrentDomain.SetData("message", Ui.Field(form, "msgbox_text"));
+                    form.Close();
+                }
+            };
+            timer.Start();
+        }
+
+        /// <summary>Reads the settings back from disk in the program's domain, as its next start does, and lets its log go.</summary>
+        private static void ReadSettingsAgain()
+        {
+            DLog.Logger.CloseAndFlush();
+            mpp.Settings.Default.Reload();
+            AppDomain.CurrentDomain.SetData("saved", new[] { mpp.Settings.Default.Language, mpp.Settings.Default.DashboardLocation, mpp.Settings.Default.OrderLocation, GlobalClass.ShopURL, Check().ToString() });
+        }
+
+        [Fact]
+        public void MainAsksForEverySettingOnFirstRunSavesThemAndGoesOnToTheLicence()
+        {
+            Licence.Start();
+            DLog.Logger.CloseAndFlush();
+            // Main runs in a domain of its own, where the settings are saved beside the program's own config, as when it is started.
+            var bin = AppDomain.CurrentDomain.BaseDirectory;
+            var program = AppDomain.CreateDomain("Program", null, new AppDomainSetup { ApplicationBase = bin, ConfigurationFile = Path.Combine(bin, "DesktopCMS_Pro.exe.config") });
+            program.SetData("licence", mpp.Settings.Default.LicenceApiLink);
+            Exception error = null;
+            var thread = new Thread(() =>
+            {
+                try
+                {
+                    program.DoCallBack(PlayFirstRunUser);
+                    program.ExecuteAssembly(Path.Combine(bin, "DesktopCMS_Pro.exe"));
+                    program.DoCallBack(ReadSettingsAgain);
+                }
+                catch (Exception e) { error = e; }
             });
-            var saved = JsonConvert.DeserializeObject<LocalApplicationSetting>(File.ReadAllText(@"lib\settings\AppSettings.json"));
-            Assert.Equal("Server-value", saved.Server);
-            Assert.Equal("en-US", mpp.Settings.Default.Language);
-            Assert.Equal((false, false), Check());
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            Assert.True(thread.Join(30000));
+            Assert.Null(error);
+            Assert.Equal("localhost", JsonConvert.DeserializeObject<LocalApplicationSetting>(File.ReadAllText(@"lib\settings\AppSettings.json")).Server);
+            Assert.Equal(new[] { "en-US", dir, dir, "URL-value", "(False, False)" }, (string[])program.GetData("saved"));
+            Assert.Contains("refused", (string)program.GetData("message"));
         }
 
         [Fact]

@@ -98,8 +98,9 @@ namespace DesktopCMS_Pro.Tests
         {
             var grid = (DataGridView)Field(view, "Dgv");
             int index = column == null ? 0 : grid.Columns.Cast<DataGridViewColumn>().First(c => c.Tag == column).Index;
-            var args = new DataGridViewCellMouseEventArgs(index, row, grid.Columns[index].Width - 5, 5, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
-            Call(typeof(DataGridView), "OnCellMouseClick", grid, args);
+            var cell = grid.GetCellDisplayRectangle(index, row, false);
+            Call(typeof(DataGridView), "OnMouseClick", grid, new MouseEventArgs(MouseButtons.Left, 1, cell.Right - 5, cell.Top + 5, 0));
+            Application.DoEvents();
         }
 
         public static object Field(object target, string name)

@@ -230,7 +230,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             {
                 MakeFocused();
                 var hit = Dgv.HitTest(e.X, e.Y);
-                dragged = hit.Type == DataGridViewHitTestType.ColumnHeader && hit.ColumnIndex >= lead ? hit.ColumnIndex : -1;
+                dragged = hit.Type == DataGridViewHitTestType.ColumnHeader && hit.ColumnIndex >= lead && Dgv.Cursor != Cursors.VSplit ? hit.ColumnIndex : -1;
                 resized = false;
             };
             Dgv.MouseUp += (s, e) => DropColumn(Dgv.HitTest(e.X, e.Y));
@@ -453,7 +453,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             var c = (GridColumn)dc.Tag;
             if (c.ColumnEdit is RepositoryItemButtonEdit item
                 && (item.TextEditStyle == TextEditStyles.HideTextEditor || e.X >= dc.Width - ButtonCell.Width))
-                PressButton(item, c, e.RowIndex, e.ColumnIndex);
+                Dgv.BeginInvoke((Action)(() => PressButton(item, c, e.RowIndex, e.ColumnIndex)));
         }
 
         // The handler gets a ButtonEdit holding the cell text; a changed text is written back to the row.

@@ -177,7 +177,7 @@ namespace DesktopCMS_Pro
             mainView.pMessage.Visible = false;
         }
 
-        private static void LoadGridLayout(XtraTemplateForm _form)
+        internal static void LoadGridLayout(XtraTemplateForm _form)
         {
             var layouts = GlobalClass.TableLayouts[_form.Name] as List<DTableLayout>;
 
@@ -328,7 +328,7 @@ namespace DesktopCMS_Pro
         /// Collects grid controls at any depth. A grid's own children are never searched, and since
         /// nested results are added from parallel tasks, their order can vary between calls.
         /// </summary>
-        private static List<GridControl> GetFormGridControls(Control.ControlCollection controls)
+        internal static List<GridControl> GetFormGridControls(Control.ControlCollection controls)
         {
             var gridControls = new List<GridControl>();
 

@@ -130,6 +130,19 @@ namespace DesktopCMS_Pro.Tests
                 Assert.Equal(222, columns["Name"].Width);
                 Assert.Equal(ReceiveGrid(first).VisibleColumns.Select(c => c.FieldName), ReceiveGrid(second).VisibleColumns.Select(c => c.FieldName));
 
+                // A form shown as a dialog, not through OpenForm, keeps its layout the same way.
+                Ui.OnForm<InventoryItemList>(list =>
+                {
+                    ((GridView)Ui.Field(list, "gridView1")).Columns["Description"].Width = 250;
+                    list.btSaveLayout.PerformClick();
+                    list.Close();
+                });
+                new InventoryItemList().ShowDialog();
+                var again = new InventoryItemList();
+                again.Show();
+                again.Close();
+                Assert.Equal(250, ((GridView)Ui.Field(again, "gridView1")).Columns["Description"].Width);
+
                 var empty = new XtraTemplateForm { Name = "EmptyForm" };
                 AppUtil.OpenForm(empty, null, "Empty");
                 Assert.False(empty.btSaveLayout.Visible);

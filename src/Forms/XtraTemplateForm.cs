@@ -39,6 +39,7 @@ namespace DesktopCMS_Pro.Forms
             btSaveLayout.Name = "btSaveLayout";
             btSaveLayout.Text = "Save Layout";
             btSaveLayout.Click += btSaveLayout_Click;
+            Load += XtraTemplateForm_Load;
             Controls.Add(pBody);
             Controls.Add(pHeader);
             Name = "XtraTemplateForm";
@@ -49,6 +50,14 @@ namespace DesktopCMS_Pro.Forms
         /// <summary>Called by AppUtil.OpenForm before the form's controls move into its tab.</summary>
         public virtual void authorizationsLoad()
         {
+        }
+
+        /// <summary>A form shown other than by AppUtil.OpenForm (a dialog) gathers its grids and applies their saved layout here.</summary>
+        private void XtraTemplateForm_Load(object sender, EventArgs e)
+        {
+            if (FormGridControls != null) return;
+            FormGridControls = AppUtil.GetFormGridControls(Controls);
+            AppUtil.LoadGridLayout(this);
         }
 
         private void btSaveLayout_Click(object sender, EventArgs e)

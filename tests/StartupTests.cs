@@ -105,7 +105,7 @@ namespace DesktopCMS_Pro.Tests
                     program.DoCallBack(ReadSettingsAgain);
                 }
                 catch (Exception e) { error = e; }
-            });
+            }) { IsBackground = true };
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
             Assert.True(thread.Join(30000));

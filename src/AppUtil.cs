@@ -245,11 +245,10 @@ namespace DesktopCMS_Pro
                             gridLayout.Columns.ForEach(col =>
                             {
                                 var column = gv.Columns[col.FieldName];
-                                // Falls back to Name when the FieldName lookup returns null; First
-                                // throws if neither the FieldName nor the Name is found among the
-                                // grid's columns.
-                                if (column == null) column = gv.Columns.First(x => x.Name == col.Name);
-                                column.VisibleIndex = col.Position;
+                                // Falls back to Name when the FieldName lookup returns null; a saved
+                                // column that the grid no longer has by either is skipped.
+                                if (column == null) column = gv.Columns.FirstOrDefault(x => x.Name == col.Name);
+                                if (column != null) column.VisibleIndex = col.Position;
                             });
                         });
                 });
@@ -274,10 +273,10 @@ namespace DesktopCMS_Pro
             // layouts list happens under a lock on it.
             Parallel.ForEach(formGridControls, gc =>
             {
-                // For a form with no stored layouts, one entry per grid control is added before
-                // its views are handled, because the inner loop finds that entry with First.
-                if (isNew)
-                    lock (layouts)
+                // A grid control with no stored entry gets one before its views are handled,
+                // because the inner loop finds that entry with First.
+                lock (layouts)
+                    if (!layouts.Any(x => x.Name == gc.Name))
                         layouts.Add(new DTableLayout {Name = gc.Name, GridViews = new List<DGridLayout>()});
 
                 Parallel.ForEach(gc.ViewCollection, view =>
@@ -288,8 +287,8 @@ namespace DesktopCMS_Pro
 
                         var layout = layouts.First(x => x.Name == gc.Name);
 
-                        //isNew
-                        if (isNew)
+                        //isNew, or a view with no stored entry yet
+                        if (!layout.GridViews.Any(x => x.Name == gv.Name))
                             layout.GridViews.Add(new DGridLayout
                             {
                                 Name = gv.Name,

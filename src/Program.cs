@@ -63,7 +63,7 @@ namespace DesktopCMS_Pro
                 while (!Directory.Exists(mpp.Settings.Default.DashboardLocation))
                 {
 
-                    MessageBox.Show("Dashboard directory is not valid\n" + GlobalClass.DashboardLocation + "\nPlease Select a new Directory");
+                    MessageBox.Show("Dashboard directory is not valid\n" + mpp.Settings.Default.DashboardLocation + "\nPlease Select a new Directory");
                     dialog.Description = "Please select directory location for dashboard";
                     var frm = new Form() { TopMost = true, Text = "Select Dashboard Directory" };
                     if (dialog.ShowDialog(frm) == DialogResult.Cancel)
@@ -76,7 +76,7 @@ namespace DesktopCMS_Pro
                 while (!Directory.Exists(mpp.Settings.Default.OrderLocation))
                 {
 
-                    MessageBox.Show("Order directory is not valid\n" + GlobalClass.OrderLocation + "\nPlease Select a new Directory");
+                    MessageBox.Show("Order directory is not valid\n" + mpp.Settings.Default.OrderLocation + "\nPlease Select a new Directory");
                     dialog.Description = "Please select a new directory for order location";
                     var frm = new Form() { TopMost = true, Text = "Select Order Directory" };
                     if (dialog.ShowDialog(frm) == DialogResult.Cancel)

@@ -45,6 +45,8 @@ namespace DesktopCMS_Pro.Tests
                 Press(form, "btAddNewDashboard");
                 Press(form, "btAddNewDashboard");
                 Assert.Equal(new[] { 33, 33, 33 }, dashBoard[0].Dashboards.Select(d => d.WidthPercent));
+                Assert.Equal(new[] { 1, 2, 3 }, dashBoard[0].Dashboards.Select(d => d.Position));
+                Assert.Equal(new[] { 1, 2 }, dashBoard.Select(d => d.Position));
 
                 Ui.Click(dashboards, 1, dashboards.Columns.Single(c => c.Name == "DeleteColumnDetail"));
                 Assert.Equal(new[] { 50, 50 }, dashBoard[0].Dashboards.Select(d => d.WidthPercent));

@@ -1,4 +1,5 @@
 using System.Collections;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
@@ -142,6 +143,19 @@ namespace DesktopCMS_Pro.Tests
                 again.Show();
                 again.Close();
                 Assert.Equal(250, ((GridView)Ui.Field(again, "gridView1")).Columns["Description"].Width);
+
+                // A stored layout naming a column the grid no longer has still opens, and saving
+                // adds the views it has no entry for.
+                GlobalClass.TableLayouts["DashboardPlannerForm"] = new List<DTableLayout> { new DTableLayout { Name = "gridControl1", GridViews = new List<DGridLayout> { new DGridLayout { Name = "gridView1", Columns = new List<DTableColumnLayout>
+                {
+                    new DTableColumnLayout { Name = "colCaption", FieldName = "Caption", Position = 0, Width = 90 },
+                    new DTableColumnLayout { Name = "colGone", FieldName = "Gone", Position = 1, Width = 50 }
+                } } } } };
+                var planner = new DashboardPlannerForm();
+                AppUtil.OpenForm(planner, null, "Planner");
+                Assert.Equal(new[] { "Caption" }, ((GridView)Ui.Field(planner, "gridView1")).VisibleColumns.Select(c => c.FieldName));
+                planner.btSaveLayout.PerformClick();
+                Assert.Equal(new[] { "gridView1", "gridView2" }, ((List<DTableLayout>)GlobalClass.TableLayouts["DashboardPlannerForm"]).Single().GridViews.Select(v => v.Name).OrderBy(n => n));
 
                 var empty = new XtraTemplateForm { Name = "EmptyForm" };
                 AppUtil.OpenForm(empty, null, "Empty");

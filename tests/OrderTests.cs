@@ -100,7 +100,11 @@ namespace DesktopCMS_Pro.Tests
                 Ui.OnForm<XtraForm>(box => Ui.ButtonWithText(box, "Cancel").PerformClick(), box => box.Text == Resources.GlobalResource.ItemNotReceivedBoxTitle);
                 ((SimpleButton)Ui.Field(form, "simpleButton1")).PerformClick();
                 Assert.Equal(12, Value("SELECT quantity FROM product WHERE id_product = 1"));
+                Assert.Equal("Waiting", Db.Scalar("SELECT status FROM purchase_order WHERE id = 1"));
                 Assert.Equal(1, main.xtraTabControl1.TabPages.Count);
+
+                ((LookUpEdit)Ui.Field(form, "lueWaitingOrders")).EditValue = null;
+                Assert.Equal("PO-1001", ((TextEdit)Ui.Field(form, "tbOrderRef")).Text);
                 main.Close();
             });
         }

@@ -133,7 +133,7 @@ namespace DesktopCMS_Pro.Forms
         private void RepositoryItemButtonEdit1_ButtonClick(object sender, ButtonPressedEventArgs e)
         {
             ButtonEdit buttonEdit = sender as ButtonEdit;
-            System.Windows.Forms.OpenFileDialog of = new System.Windows.Forms.OpenFileDialog();
+            using System.Windows.Forms.OpenFileDialog of = new System.Windows.Forms.OpenFileDialog();
             string DashPath = GlobalClass.DashboardLocation;
             if (System.IO.Directory.Exists(DashPath))
             {
@@ -192,7 +192,7 @@ namespace DesktopCMS_Pro.Forms
             DashboardProps dp = new DashboardProps()
             {
                 Name = "",
-                Position = dl.Dashboards.Max(x => x.Position)
+                Position = dl.Dashboards.Max(x => x.Position) + 1
             };
             dl.Dashboards.Add(dp);
 
@@ -208,7 +208,7 @@ namespace DesktopCMS_Pro.Forms
             DashboardLayout dl = new DashboardLayout()
             {
                 Dashboards = new List<DashboardProps>(),
-                Position = DashBoard.Select(x => x.Position).DefaultIfEmpty(0).Max(),
+                Position = DashBoard.Select(x => x.Position).DefaultIfEmpty(0).Max() + 1,
                 Caption = "",
                 Name = ""
             };

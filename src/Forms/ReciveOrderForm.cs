@@ -77,6 +77,8 @@ namespace DesktopCMS_Pro.Forms
         //combo order selected
         private void lueWaitingOrders_EditValueChanged(object sender, EventArgs e)
         {
+            // A cleared look-up has no row; the order on show stays selected.
+            if (this.lueWaitingOrders.GetSelectedDataRow() == null) return;
             SelectedPurchaseOrder = (PurchaseOrder)this.lueWaitingOrders.GetSelectedDataRow();
             var supplier = Suppliers.GetSupplier(SelectedPurchaseOrder.SupplierID);
             tbSupplierID.Text = supplier.id.ToString();
@@ -110,7 +112,6 @@ namespace DesktopCMS_Pro.Forms
             // not the designer's binding source.
             List<PurchaseOrderDetailView> gridData = (List<PurchaseOrderDetailView>)gridControl1.DataSource;
             SelectedPurchaseOrder.SetDetailsFromview(gridData);
-            PurchaseOrders.ReceivePurchaseOrder(SelectedPurchaseOrder);
             if (gridData.Any(itm => itm.QuantityRecieved < itm.OrderQuantity)) 
             {
                 var ans = XtraMessageBox.Show(DesktopCMS_Pro.Resources.GlobalResource.ItemNotReceivedBoxDetail, DesktopCMS_Pro.Resources.GlobalResource.ItemNotReceivedBoxTitle, 
@@ -130,6 +131,8 @@ namespace DesktopCMS_Pro.Forms
                         return;
                 }
             }
+            // Stored only once the receipt goes ahead, so Cancel leaves the order waiting.
+            PurchaseOrders.ReceivePurchaseOrder(SelectedPurchaseOrder);
             List<Product> PurchasedProducts = new List<Product>();
             gridData.ForEach(s =>
             {
@@ -169,6 +172,7 @@ namespace DesktopCMS_Pro.Forms
 
         private void backgroundWorker1_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null) AppUtil.ShowMessage(e.Error.Message, MessageType.Error);
             purchaseOrderBindingSource.DataSource = WaitingOrders;
             this.Enabled = true;
             AppUtil.CloseWaitScreen();

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
-using System.Resources;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using DesktopCMS_Pro.Forms;
@@ -43,8 +42,6 @@ namespace DesktopCMS_Pro
             // into the tab's panel.
             _form.FormGridControls = GetFormGridControls(_form.Controls);
 
-            ResourceManager _resource = new ResourceManager("DesktopCMS_Pro", _form.GetType().Assembly);
-
             _form.TopLevel = false;
             XtraTabPage newPageTab = new XtraTabPage();
             PanelControl scrollableControl1 = new PanelControl();
@@ -60,8 +57,6 @@ namespace DesktopCMS_Pro
             scrollableControl1.ScrollBarSmallChange = 10;
 
             newPageTab.Controls.Add(scrollableControl1);
-
-            int _lc = _form.Controls.Count;
 
             scrollableControl1.Controls.Add(_form);
             scrollableControl1.Controls.Add(panel_1);

@@ -33,7 +33,7 @@ namespace DesktopCMS_Pro
             // Checked rows are appended to SelectedItems, never replacing earlier entries.
             this.gridView1.GetSelectedRows().ToList().ForEach(r =>
             {
-                (SelectedItems).Add((StockItem)gridView1.GetRow(r));
+                SelectedItems.Add((StockItem)gridView1.GetRow(r));
             });
 
             this.Close();

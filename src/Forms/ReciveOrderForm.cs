@@ -61,7 +61,7 @@ namespace DesktopCMS_Pro.Forms
                         Product = SelectedPurchaseOrder.purchaseOrder_Details.FirstOrDefault(p => p.Product.id == s.IdProduct && p.Product.IdProductAttribute == s.IdProductAttribute).Product,
                         Quantity = s.OrderQuantity - s.QuantityRecieved,
                         StockQuantity = s.StockQuantity + s.QuantityRecieved
-                    } as IPurchaseOrder_Detail).ToList(),
+                    } as IPurchaseOrder_Detail),
                 }
             },
                 prod.ImageOptions.Image,
